@@ -45,7 +45,7 @@ public class EnemyCounter : MonoBehaviour {
 								}
 								// Finishing the last task completes the level.
 								if (TaskLeft == 0) {
-										GamePlayUIController.share.LevelUpMethod ();
+										GameManager.instance.levelComplete ();
 								}
 						}
 
@@ -54,7 +54,7 @@ public class EnemyCounter : MonoBehaviour {
 				public void EnemyDec(){
 
 						// 100 coins are granted on every call, even when no enemies are left.
-						StoreController.Instance.PurchasCoins (100);
+						TimeManager._instance.updatePlayerCash (100);
 						if (EnemiesLeft != 0) {
 								EnemiesLeft--;
 
@@ -69,7 +69,7 @@ public class EnemyCounter : MonoBehaviour {
 												GamePlayNotificationController._instace.ShowGamePlayNotification ();
 										}								
 								} else if (EnemiesLeft == 0 && TaskTotal == 0) {
-										GamePlayUIController.share.LevelUpMethod ();
+										GameManager.instance.levelComplete ();
 								}
 
 
@@ -83,7 +83,7 @@ public class EnemyCounter : MonoBehaviour {
 												GamePlayNotificationController._instace.ShowGamePlayNotification ();
 										}								
 								} else if (EnemiesLeft == 0 && TaskTotal == 0) {
-										GamePlayUIController.share.LevelUpMethod ();
+										GameManager.instance.levelComplete ();
 								}
 						}
 

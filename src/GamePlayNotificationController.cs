@@ -19,18 +19,18 @@ public class GamePlayNotificationController : MonoBehaviour {
 		// call.
 		if(PlayerPrefs.GetInt("LevelNumber")==1){
 			_notificationText.text = "Hi, Look in Radar & Find SMG_ GUN Before TimeOut !";
-			Timer._instance.startTimer (60);
-			Timer._instance.TimerPanel.SetActive (true);
+			TimeManager._instance.startTimer (60);
+			TimeManager._instance.TimerPanel.SetActive (true);
 				}
 		if(PlayerPrefs.GetInt("LevelNumber")==2){
 			_notificationText.text = "Follow the Radar and  Secret Docs before time up";
-			Timer._instance.startTimer (60);
-			Timer._instance.TimerPanel.SetActive (true);
+			TimeManager._instance.startTimer (60);
+			TimeManager._instance.TimerPanel.SetActive (true);
 		}
 		if(PlayerPrefs.GetInt("LevelNumber")==3){
 				_notificationText.text = "Follow the Raddar To Get Exact Location of Hastage!";
-			Timer._instance.startTimer (30);
-			Timer._instance.TimerPanel.SetActive (true);
+			TimeManager._instance.startTimer (30);
+			TimeManager._instance.TimerPanel.SetActive (true);
 
 
 		}
@@ -41,12 +41,12 @@ public class GamePlayNotificationController : MonoBehaviour {
 			// EnemyCounter.TaskDec lowers TaskLeft before calling here, so TaskLeft 1 is reached
 			// right after the first task is done.
 			if (EnemyCounter._instance.EnemiesLeft == 0 && EnemyCounter._instance.TaskLeft == 2) {
-				Timer._instance.TimerPanel.SetActive (false);
+				TimeManager._instance.TimerPanel.SetActive (false);
 
 				_notificationText.text = "FIND RPG ROCKET LAUNCHER TO DESTROY ENEMY TANK";
 			} else if (EnemyCounter._instance.EnemiesLeft == 0 && EnemyCounter._instance.TaskLeft == 1) {
-				Timer._instance.TimerPanel.SetActive (true);
-				Timer._instance.startTimer(60);
+				TimeManager._instance.TimerPanel.SetActive (true);
+				TimeManager._instance.startTimer(60);
 
 				_notificationText.text = "FIND ARMY TANK & DESTROY IT WITH ROCKET LAUNCHER WITHIN TIME";
 
@@ -54,23 +54,23 @@ public class GamePlayNotificationController : MonoBehaviour {
 	}
 		if(PlayerPrefs.GetInt("LevelNumber")==5){
 			if (EnemyCounter._instance.EnemiesLeft == 0 && EnemyCounter._instance.TaskLeft == 2) {
-				Timer._instance.TimerPanel.SetActive (false);
+				TimeManager._instance.TimerPanel.SetActive (false);
 				_notificationText.text = "FOLLOW THE RADAR AND FIND REMOTE CONTROLE BOMB";
 			} else if (EnemyCounter._instance.EnemiesLeft == 0 && EnemyCounter._instance.TaskLeft == 1) {
 				_notificationText.text = "LOCAT ARMY TANK ON RADAR, PLANT BOMB ON IT & DESTROY IT WITHIN TIME";
-				Timer._instance.TimerPanel.SetActive (true);
-				Timer._instance.startTimer(60);
+				TimeManager._instance.TimerPanel.SetActive (true);
+				TimeManager._instance.startTimer(60);
 			}
 		}
 		if(PlayerPrefs.GetInt("LevelNumber")==6){
 			if (EnemyCounter._instance.EnemiesLeft == 0 && EnemyCounter._instance.TaskLeft == 2) {
 
 			_notificationText.text = "LOCAT HOSTAGE & HELP HIM TO ESCAPE OUT";
-			Timer._instance.TimerPanel.SetActive (false);
+			TimeManager._instance.TimerPanel.SetActive (false);
 
 			} else if (EnemyCounter._instance.EnemiesLeft == 0 && EnemyCounter._instance.TaskLeft == 1) {
-				Timer._instance.startTimer(60);
-				Timer._instance.TimerPanel.SetActive (true);
+				TimeManager._instance.startTimer(60);
+				TimeManager._instance.TimerPanel.SetActive (true);
 				_notificationText.text = "Lead THIS HOSTAGE TO HELICOPTER Before Time Out";
 
 
@@ -86,8 +86,8 @@ public class GamePlayNotificationController : MonoBehaviour {
 			} else if (EnemyCounter._instance.TaskLeft == 1&&EnemyCounter._instance.EnemiesLeft==0) {
 
 				_notificationText.text = "Follow the Radar and escape on helicopter !";
-				Timer._instance.startTimer(60);
-				Timer._instance.TimerPanel.SetActive (true);
+				TimeManager._instance.startTimer(60);
+				TimeManager._instance.TimerPanel.SetActive (true);
 		}
 		}
 		if(PlayerPrefs.GetInt("LevelNumber")==8){
@@ -96,9 +96,9 @@ public class GamePlayNotificationController : MonoBehaviour {
 				_notificationText.text = "Hi, change Weapon To Remote Control Bomb & Plant it on Enemy Tank";
 
 			} else if (EnemyCounter._instance.TaskLeft == 1&&EnemyCounter._instance.EnemiesLeft==0) {
-				Timer._instance.TimerPanel.SetActive (true);
+				TimeManager._instance.TimerPanel.SetActive (true);
 				_notificationText.text = "Follow the Radar and escape on helicopter , Some Enemies are Still there becarefull !";
-				Timer._instance.startTimer(60);
+				TimeManager._instance.startTimer(60);
 			}
 		}
 		if(PlayerPrefs.GetInt("LevelNumber")==9){
@@ -107,9 +107,9 @@ public class GamePlayNotificationController : MonoBehaviour {
 				_notificationText.text = "Hi, Change Your Weapon To Rocket Launcher and Fire Amunation Room Showing In Radar !";
 
 			} else if (EnemyCounter._instance.TaskLeft == 1&&EnemyCounter._instance.EnemiesLeft==0) {
-				Timer._instance.TimerPanel.SetActive (true);
+				TimeManager._instance.TimerPanel.SetActive (true);
 				_notificationText.text = "Hi, Good Job escape out on The Helicopter Before Time Out !";
-				Timer._instance.startTimer(60);
+				TimeManager._instance.startTimer(60);
 			}
 		}
 		if(PlayerPrefs.GetInt("LevelNumber")==10){
@@ -118,9 +118,9 @@ public class GamePlayNotificationController : MonoBehaviour {
 				_notificationText.text = "Follow the Radar and Explode Tank !";
 
 			} else if (EnemyCounter._instance.TaskLeft == 1&&EnemyCounter._instance.EnemiesLeft==0 ) {
-				Timer._instance.TimerPanel.SetActive (true);
+				TimeManager._instance.TimerPanel.SetActive (true);
 				_notificationText.text = "Follow the Radar and escape on helicopter !";
-				Timer._instance.startTimer(60);
+				TimeManager._instance.startTimer(60);
 			}
 		}
 

@@ -9,6 +9,7 @@ public partial class PlayerPositionManager : MonoBehaviour
     public GameObject[] trailerPositions;
     public GameObject[] levelItems;
     public GameObject playerHolder,blockOut;
+    public Vector3 trailerOffset;
 
     public bool testing;
     public int num;

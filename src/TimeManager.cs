@@ -14,11 +14,13 @@ public class TimeManager : MonoBehaviour
     public static bool isTimerPaused=true;
     public static float maxTime=120;
     public Text timeText;
+    public static TimeManager _instance;
+    public GameObject TimerPanel;
     string str;
     float levelTime;
     void Awake()
     {
-    
+        _instance = this;
     }
     void Start()
     {
@@ -31,6 +33,10 @@ public class TimeManager : MonoBehaviour
     {  
         GAME_ENGINE.PLAYER_CASH += cashEarnd;
         PlayerPrefs.SetInt("PLAYER_CASH", GAME_ENGINE.PLAYER_CASH); 
+    }
+    public void startTimer(int seconds)
+    {
+        maxTime = seconds;
     }
     public void setPlayerCash()
     {
