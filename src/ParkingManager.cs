@@ -80,6 +80,7 @@ public class ParkingManager : MonoBehaviour {
                 if (temp <= 0)
                 {
                     GameManager.instance.levelComplete();
+                    FinisheD = true;
                 }
 
             }
