@@ -151,6 +151,7 @@ public class LevelLockManager : MonoBehaviour
 	
 	public void unlockLevel(int i)
 	{
+		unlockLevels (i);
 	}
 	
 	void Update ()
@@ -163,14 +164,17 @@ public class LevelLockManager : MonoBehaviour
 	
 	public void showRewaredVideoCoins()
 	{
+		GAME_ENGINE.Ads.ShowRewardBasedVideo ();
 	}
 	
 	public void LoadRewardedVideo()
 	{
+		GAME_ENGINE.Ads.LoadFBRewardedVideo ();
 	}
 	
 	public void ShowFBRewardedVideo()
 	{
+		GAME_ENGINE.Ads.ShowFBRewardedVideo ();
 	}
 	
 	/// <summary>
@@ -188,5 +192,6 @@ public class LevelLockManager : MonoBehaviour
 
 	public void showRewaredVideo ()
 	{
+		GAME_ENGINE.Ads.ShowRewardBasedVideo ();
 	}
 }

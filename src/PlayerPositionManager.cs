@@ -20,6 +20,7 @@ public partial class PlayerPositionManager : MonoBehaviour
         // Test mode replaces the level carried over from the menu with the inspector value num.
         if (testing)
             currentLevel = num;
+        PlayerPrefs.SetInt("LevelNumber", currentLevel + 1);
 
         // The blocker stays up until playerPosition has moved the truck, 0.2 s after Start.
         blockOut.SetActive(true);

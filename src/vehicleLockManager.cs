@@ -160,7 +160,7 @@ public class vehicleLockManager : MonoBehaviour {
     }
 	public void showRewaredVideo()
     {
-		
+		GAME_ENGINE.Ads.ShowRewardBasedVideo ();
 	}
     private void ShowOutOfCash()
     {

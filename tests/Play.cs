@@ -43,4 +43,13 @@ public abstract class Play
 		ToShop();
 		Do("click play playGame", "wait 0.2");
 	}
+
+	// Unlocks the level as the level select's unlock does, starts it and gets ready.
+	protected static void ToLevel(int level)
+	{
+		ToLevels();
+		if (level > 1)
+			Do("click levels unlockLevel " + (level - 2), "wait 0.5");
+		Do($"click level{level} startLevel {level - 1}", "wait 1.2", "click GameManager readForGame", "wait 0.3");
+	}
 }
