@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -18,6 +19,7 @@ public abstract class Play
 	}
 
 	protected string Output => output.ToString();
+	protected string LastAd => Output.Split('\n').Last(line => line.Contains(" showed "));
 	protected static string Scene => Engine.Scenes[Application.loadedLevel].name;
 
 	protected static void Do(params string[] commands)
@@ -30,7 +32,7 @@ public abstract class Play
 	protected static string Text(string name) => Find<Text>(name).text;
 	protected static bool Shown(string name) => GameObject.Find(name) != null;
 
-	protected static void ToMenu() => Do("wait 4.1");
+	protected static void ToMenu() => Do("wait 4.5");
 
 	protected static void ToShop()
 	{
@@ -38,10 +40,13 @@ public abstract class Play
 		Do("click menu gotoLevel vehicleSelection", "wait 1.2");
 	}
 
+	// Out to the shop and back, to a menu built anew.
+	protected static void BackToMenu() => Do("click menu gotoLevel vehicleSelection", "wait 1.2", "click shop backToMain", "wait 1.2");
+
 	protected static void ToLevels()
 	{
 		ToShop();
-		Do("click play playGame", "wait 0.2");
+		Do("click play playGame", "wait 0.5");
 	}
 
 	// Unlocks the level as the level select's unlock does, starts it and gets ready.

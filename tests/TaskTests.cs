@@ -20,4 +20,20 @@ public class TaskTests : Play
 		Assert.True(Shown("levelCompleteMenu"));
 		Assert.Equal("Cash Earned 4300", Text("cashEarn"));
 	}
+
+	[Fact]
+	public void OnLevelThreeTheLastKillRevealsTheTaskWithOneTaskAndCompletesWithNone()
+	{
+		ToLevel(3);
+		var enemies = Find<EnemyCounter>("EnemyCounter");
+		enemies.TaskTotal = 1;
+		Do("click EnemyCounter EnemyDec", "click EnemyCounter EnemyDec", "click EnemyCounter EnemyDec", "wait 0.1");
+		Assert.True(Shown("task3"));
+		Assert.Equal("Follow the Raddar To Get Exact Location of Hastage!", Text("notificationText"));
+		Assert.Equal("00:00:29", Text("time"));
+		Assert.False(Shown("levelCompleteMenu"));
+		enemies.TaskTotal = 0;
+		Do("click EnemyCounter EnemyDec");
+		Assert.True(Shown("levelCompleteMenu"));
+	}
 }
