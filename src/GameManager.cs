@@ -132,7 +132,7 @@ public drabeRel mdrabeRel;
 		TimeManager.isTimerPaused = true;
 		Time.timeScale=0;
 		if ((bool)GAME_ENGINE.Ads)
-			GAME_ENGINE.Ads.ShowLevelFailedAd();
+			GAME_ENGINE.Ads.showAdsUnity();
 	}
 
 	public void levelComplete()

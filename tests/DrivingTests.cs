@@ -74,7 +74,7 @@ public class DrivingTests : Play
 		Assert.False(Shown("levelFailedMenu"));
 		Do("wait 0.2");
 		Assert.True(Shown("levelFailedMenu"));
-		Assert.Contains("Audience Network", LastAd);
+		Assert.Equal("Unity Ads showed an interstitial", LastAd);
 	}
 
 	[Fact]
