@@ -68,6 +68,7 @@ public class GAME_ENGINE : MonoBehaviour
 			} else {
 					Debug.Log ("not destroy");
 					Destroy (gameObject);
+					return;
 			}
 
         DontDestroyOnLoad(transform.gameObject);
@@ -350,6 +351,7 @@ public class GAME_ENGINE : MonoBehaviour
             // Each call creates a new ad object. isLoaded turns true only when this object's load
             // callback fires.
             this.interstitialAd = new InterstitialAd(this.fbInterstialID);
+            InterstitialAd ad = this.interstitialAd;
 
             // Register the ad's gameObject for Unity lifecycle events.
             this.interstitialAd.Register(this.gameObject);
@@ -379,11 +381,12 @@ public class GAME_ENGINE : MonoBehaviour
             {
                 Debug.Log("Interstitial ad did close.");
                 // Lets the activity destroyed callback tell a normal close apart from the activity
-                // ending without one.
+                // ending without one. The ad that closed is disposed, not a newer one that the field
+                // may hold by now.
                 this.didClose = true;
-                if (this.interstitialAd != null)
+                if (ad != null)
                 {
-                    this.interstitialAd.Dispose();
+                    ad.Dispose();
                 }
             };
 
@@ -419,6 +422,7 @@ public class GAME_ENGINE : MonoBehaviour
         if(fbRewardOn)
         {
             this.rewardedVideoAd = new RewardedVideoAd(this.fbRewardedVideoID);
+            RewardedVideoAd ad = this.rewardedVideoAd;
                 // Register the ad's gameObject for Unity lifecycle events.
                 this.rewardedVideoAd.Register(this.gameObject);
                 
@@ -438,8 +442,8 @@ public class GAME_ENGINE : MonoBehaviour
                 });
                 this.rewardedVideoAd.RewardedVideoAdDidClose = (delegate() {
                     Debug.Log("Rewarded video ad did close.");
-                    if (this.rewardedVideoAd != null) {
-                        this.rewardedVideoAd.Dispose();
+                    if (ad != null) {
+                        ad.Dispose();
                     }
                 });
                 // The reward is tied to completion, not to close, so closing early gives nothing.

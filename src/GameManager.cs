@@ -234,42 +234,49 @@ public drabeRel mdrabeRel;
 
 	void cashEarned(int number)
 	{
-		// Adds 1000*(n+1) for levels 0 to 6, then 8000, 10000 and 12000. The text shows the new
-		// total; for example, 2500 plus 4000 on level 3 shows 6500.
+		// Adds 1000*(n+1) for levels 0 to 6, then 8000, 10000 and 12000. Levels 0 to 6 show the
+		// cash earned; for example, 4000 on level 3. The last three show the new total.
 		switch (number) {
 
 				case 0:
-			cashEarn.text = "Cash Earned "+ (GAME_ENGINE.PLAYER_CASH += 1000);
+			GAME_ENGINE.PLAYER_CASH += 1000;
+			cashEarn.text = "Cash Earned "+ 1000;
 			PlayerPrefs.SetInt ("PLAYER_CASH",GAME_ENGINE.PLAYER_CASH);
 						break;
 
 				case 1:
-			cashEarn.text = "Cash Earned "+ (GAME_ENGINE.PLAYER_CASH += 2000);
+			GAME_ENGINE.PLAYER_CASH += 2000;
+			cashEarn.text = "Cash Earned "+ 2000;
 			PlayerPrefs.SetInt ("PLAYER_CASH",GAME_ENGINE.PLAYER_CASH);
 						break;
 
 				case 2:
-			cashEarn.text = "Cash Earned "+ (GAME_ENGINE.PLAYER_CASH += 3000);
+			GAME_ENGINE.PLAYER_CASH += 3000;
+			cashEarn.text = "Cash Earned "+ 3000;
 			PlayerPrefs.SetInt ("PLAYER_CASH",GAME_ENGINE.PLAYER_CASH);
 						break;
 
 				case 3:
-			cashEarn.text = "Cash Earned "+ (GAME_ENGINE.PLAYER_CASH += 4000);
+			GAME_ENGINE.PLAYER_CASH += 4000;
+			cashEarn.text = "Cash Earned "+ 4000;
 			PlayerPrefs.SetInt ("PLAYER_CASH",GAME_ENGINE.PLAYER_CASH);
 						break;
 
 				case 4:
-			cashEarn.text = "Cash Earned "+ (GAME_ENGINE.PLAYER_CASH += 5000);
+			GAME_ENGINE.PLAYER_CASH += 5000;
+			cashEarn.text = "Cash Earned "+ 5000;
 			PlayerPrefs.SetInt ("PLAYER_CASH",GAME_ENGINE.PLAYER_CASH);
 						break;
 
 				case 5:
-			cashEarn.text = "Cash Earned "+ (GAME_ENGINE.PLAYER_CASH += 6000);
+			GAME_ENGINE.PLAYER_CASH += 6000;
+			cashEarn.text = "Cash Earned "+ 6000;
 			PlayerPrefs.SetInt ("PLAYER_CASH",GAME_ENGINE.PLAYER_CASH);
 						break;
 
 				case 6:
-			cashEarn.text = "Cash Earned "+ (GAME_ENGINE.PLAYER_CASH += 7000);
+			GAME_ENGINE.PLAYER_CASH += 7000;
+			cashEarn.text = "Cash Earned "+ 7000;
 			PlayerPrefs.SetInt ("PLAYER_CASH",GAME_ENGINE.PLAYER_CASH);
 						break;
 				case 7:

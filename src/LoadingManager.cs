@@ -48,8 +48,8 @@ public class LoadingManager : MonoBehaviour
         if (asyncOper.progress > 0.8f)
         {
             READY();
+            ActivateScene();
         }
-        ActivateScene();
     }
     #endregion
 }

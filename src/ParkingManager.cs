@@ -55,7 +55,7 @@ public class ParkingManager : MonoBehaviour {
             {
                 Controller.handbrakeInput = 1;
                 rccCanvas.SetActive(false);
-                StartCoroutine(CheckTimeToFinisheD());
+                StartCoroutine("CheckTimeToFinisheD");
                 Controller.gameObject.GetComponent<Rigidbody>().mass = 50000;
                 Invoke("kinemate", 1.0f);
                 Invoke("complete", 4.0f);
@@ -87,7 +87,9 @@ public class ParkingManager : MonoBehaviour {
             else
             {
                 TimerCountMen.SetActive(false);
-                StopCoroutine(CheckTimeToFinisheD());
+                CancelInvoke("kinemate");
+                CancelInvoke("complete");
+                StopCoroutine("CheckTimeToFinisheD");
                 isFinish = false;
                 endTime =  Time.time + 4.0f;
 

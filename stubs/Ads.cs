@@ -2,8 +2,11 @@
 // not rebuilt: Unity Ads (UnityEngine.Advertisements), Audience Network (AudienceNetwork),
 // Chartboost (ChartboostSDK) and Google Mobile Ads (GoogleMobileAds.Api, a type only). No ad is
 // fetched: a load succeeds at once, a show prints which network showed which ad, and a rewarded
-// video is watched to the end. Tests may set Advertisement.isInitialized to reach each branch.
+// video is watched to the end. The player closes an Audience Network ad a second of frames after
+// it shows; a disposed ad shows nothing. Tests may set Advertisement.isInitialized to reach each
+// branch.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -41,6 +44,19 @@ namespace UnityEngine.Advertisements
 
 namespace AudienceNetwork
 {
+	// The close callback runs on the object that the ad registered, as the SDK's callbacks do.
+	static class Player
+	{
+		internal static void CloseLater(GameObject owner, Action close) => owner.GetComponent<MonoBehaviour>().StartCoroutine(Close(close));
+
+		static IEnumerator Close(Action close)
+		{
+			for (int frame = 0; frame < 30; frame++)
+				yield return null;
+			close?.Invoke();
+		}
+	}
+
 	public enum AdSize
 	{
 		BANNER_HEIGHT_50
@@ -73,6 +89,8 @@ namespace AudienceNetwork
 	public class InterstitialAd
 	{
 		readonly string placementId;
+		GameObject owner;
+		bool disposed;
 		public Action InterstitialAdDidLoad, InterstitialAdWillLogImpression, InterstitialAdDidClick, interstitialAdDidClose, interstitialAdActivityDestroyed;
 		public Action<string> InterstitialAdDidFailWithError;
 
@@ -81,15 +99,28 @@ namespace AudienceNetwork
 			this.placementId = placementId;
 		}
 
-		public void Register(GameObject gameObject) { }
+		public void Register(GameObject gameObject) => owner = gameObject;
 		public void LoadAd() => InterstitialAdDidLoad?.Invoke();
-		public void Show() => Debug.Log("Audience Network showed interstitial " + placementId);
-		public void Dispose() { }
+
+		public void Show()
+		{
+			if (disposed)
+			{
+				Debug.LogError("Audience Network cannot show disposed interstitial " + placementId);
+				return;
+			}
+			Debug.Log("Audience Network showed interstitial " + placementId);
+			Player.CloseLater(owner, () => interstitialAdDidClose?.Invoke());
+		}
+
+		public void Dispose() => disposed = true;
 	}
 
 	public class RewardedVideoAd
 	{
 		readonly string placementId;
+		GameObject owner;
+		bool disposed;
 		public Action RewardedVideoAdDidLoad, RewardedVideoAdWillLogImpression, RewardedVideoAdDidClick, RewardedVideoAdDidClose, rewardedVideoAdComplete;
 		public Action<string> RewardedVideoAdDidFailWithError;
 
@@ -98,17 +129,22 @@ namespace AudienceNetwork
 			this.placementId = placementId;
 		}
 
-		public void Register(GameObject gameObject) { }
+		public void Register(GameObject gameObject) => owner = gameObject;
 		public void LoadAd() => RewardedVideoAdDidLoad?.Invoke();
 
 		public void Show()
 		{
+			if (disposed)
+			{
+				Debug.LogError("Audience Network cannot show disposed rewarded video " + placementId);
+				return;
+			}
 			Debug.Log("Audience Network showed rewarded video " + placementId);
 			rewardedVideoAdComplete?.Invoke();
-			RewardedVideoAdDidClose?.Invoke();
+			Player.CloseLater(owner, () => RewardedVideoAdDidClose?.Invoke());
 		}
 
-		public void Dispose() { }
+		public void Dispose() => disposed = true;
 	}
 }
 

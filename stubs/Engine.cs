@@ -48,6 +48,7 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator body;
+			public string name;
 			public object wait;
 			public double until;
 			public int frame;
@@ -233,9 +234,9 @@ namespace UnityEngine
 			Console.WriteLine(e.GetType().Name + ": " + e.Message + Environment.NewLine + e.StackTrace?.Split('\n')[0]);
 
 		// The routine runs up to its first yield at once.
-		internal static void Run(MonoBehaviour owner, IEnumerator body)
+		internal static void Run(MonoBehaviour owner, IEnumerator body, string name = null)
 		{
-			var routine = new Routine { owner = owner, body = body };
+			var routine = new Routine { owner = owner, body = body, name = name };
 			routines.Add(routine);
 			Step(routine);
 		}

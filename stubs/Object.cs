@@ -109,9 +109,16 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) =>
 			Engine.invokes.Add(new Engine.Delayed(this, methodName, Time.now + time, repeatRate));
 
+		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(d => d.owner == this && d.method == methodName);
+
 		public void StartCoroutine(IEnumerator routine) => Engine.Run(this, routine);
 
+		// Only a routine started by its name can be stopped by its name.
+		public void StartCoroutine(string methodName) => Engine.Run(this, (IEnumerator)Engine.Call(this, methodName), methodName);
+
 		public void StopCoroutine(IEnumerator routine) => Engine.routines.RemoveAll(r => r.body == routine);
+
+		public void StopCoroutine(string methodName) => Engine.routines.RemoveAll(r => r.owner == this && r.name == methodName);
 
 		public static void print(object message) => Debug.Log(message);
 	}

@@ -31,7 +31,8 @@ public class AdTests : Play
 		Advertisement.isInitialized = false;
 		ads.showAdsFacebook();
 		Assert.Contains("Chartboost", LastAd);
-		Do("wait 0.6");
+		// The first ad closes after the next has loaded, and the next still shows.
+		Do("wait 1.1");
 		ads.showAdsUnity();
 		Assert.Contains("Audience Network showed interstitial", LastAd);
 		Advertisement.isInitialized = true;
@@ -47,7 +48,7 @@ public class AdTests : Play
 		Do("click levels showRewaredVideoCoins");
 		Assert.Contains("Audience Network showed rewarded video", LastAd);
 		Assert.Equal(1000, GAME_ENGINE.PLAYER_CASH);
-		Do("click levels ShowFBRewardedVideo", "click levels ShowFBRewardedVideo");
+		Do("wait 1.1", "click levels ShowFBRewardedVideo", "click levels ShowFBRewardedVideo");
 		Assert.Equal(2000, GAME_ENGINE.PLAYER_CASH);
 		Assert.Contains("Ad not loaded", Output);
 		Do("click levels LoadRewardedVideo", "click levels ShowFBRewardedVideo");

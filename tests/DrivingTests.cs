@@ -42,6 +42,19 @@ public class DrivingTests : Play
 	}
 
 	[Fact]
+	public void LeavingTheSpotCancelsItsFreezeAndCompletionUntilItIsHeldAgain()
+	{
+		ToLevel(1);
+		Do("wait 2", "touch joint OnTriggerEnter hitch", "touch zone1 OnTriggerStay trailer", "touch zone2 OnTriggerStay p1", "wait 0.1");
+		Do("touch zone2 OnTriggerExit p1", "wait 1.9");
+		Assert.False(GameObject.Find("p1").GetComponent<Rigidbody>().isKinematic);
+		Do("touch zone2 OnTriggerStay p1", "wait 2.5");
+		Assert.False(Shown("levelCompleteMenu"));
+		Do("wait 0.6");
+		Assert.True(Shown("levelCompleteMenu"));
+	}
+
+	[Fact]
 	public void TheDestinationShowsFireworksStopsTheTruckAndCompletesAfterSevenSeconds()
 	{
 		ToLevel(2);

@@ -18,7 +18,8 @@ public class TaskTests : Play
 		Assert.Equal("00:00:59", Text("time"));
 		Do("click EnemyCounter TaskDec");
 		Assert.True(Shown("levelCompleteMenu"));
-		Assert.Equal("Cash Earned 4300", Text("cashEarn"));
+		Assert.Equal("Cash Earned 4000", Text("cashEarn"));
+		Assert.Equal(4300, GAME_ENGINE.PLAYER_CASH);
 	}
 
 	[Fact]
