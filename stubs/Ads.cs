@@ -44,19 +44,6 @@ namespace UnityEngine.Advertisements
 
 namespace AudienceNetwork
 {
-	// The close callback runs on the object that the ad registered, as the SDK's callbacks do.
-	static class Player
-	{
-		internal static void CloseLater(GameObject owner, Action close) => owner.GetComponent<MonoBehaviour>().StartCoroutine(Close(close));
-
-		static IEnumerator Close(Action close)
-		{
-			for (int frame = 0; frame < 30; frame++)
-				yield return null;
-			close?.Invoke();
-		}
-	}
-
 	public enum AdSize
 	{
 		BANNER_HEIGHT_50
@@ -86,65 +73,74 @@ namespace AudienceNetwork
 		public void Dispose() { }
 	}
 
-	public class InterstitialAd
+	// What the two full-screen ads share: a disposed ad shows nothing, and the player closes a shown
+	// one a second of frames later. The close callback runs on the object that the ad registered,
+	// as the SDK's callbacks do.
+	public abstract class FullScreenAd
 	{
-		readonly string placementId;
+		readonly string placementId, kind;
 		GameObject owner;
 		bool disposed;
+
+		protected FullScreenAd(string placementId, string kind)
+		{
+			this.placementId = placementId;
+			this.kind = kind;
+		}
+
+		public void Register(GameObject gameObject) => owner = gameObject;
+		public void Dispose() => disposed = true;
+
+		protected bool Show(Action close)
+		{
+			if (disposed)
+			{
+				Debug.LogError("Audience Network cannot show disposed " + kind + " " + placementId);
+				return false;
+			}
+			Debug.Log("Audience Network showed " + kind + " " + placementId);
+			owner.GetComponent<MonoBehaviour>().StartCoroutine(CloseLater(close));
+			return true;
+		}
+
+		static IEnumerator CloseLater(Action close)
+		{
+			for (int frame = 0; frame < 30; frame++)
+				yield return null;
+			close();
+		}
+	}
+
+	public class InterstitialAd : FullScreenAd
+	{
 		public Action InterstitialAdDidLoad, InterstitialAdWillLogImpression, InterstitialAdDidClick, interstitialAdDidClose, interstitialAdActivityDestroyed;
 		public Action<string> InterstitialAdDidFailWithError;
 
-		public InterstitialAd(string placementId)
+		public InterstitialAd(string placementId) : base(placementId, "interstitial")
 		{
-			this.placementId = placementId;
 		}
 
-		public void Register(GameObject gameObject) => owner = gameObject;
 		public void LoadAd() => InterstitialAdDidLoad?.Invoke();
-
-		public void Show()
-		{
-			if (disposed)
-			{
-				Debug.LogError("Audience Network cannot show disposed interstitial " + placementId);
-				return;
-			}
-			Debug.Log("Audience Network showed interstitial " + placementId);
-			Player.CloseLater(owner, () => interstitialAdDidClose?.Invoke());
-		}
-
-		public void Dispose() => disposed = true;
+		public void Show() => Show(() => interstitialAdDidClose?.Invoke());
 	}
 
-	public class RewardedVideoAd
+	public class RewardedVideoAd : FullScreenAd
 	{
-		readonly string placementId;
-		GameObject owner;
-		bool disposed;
 		public Action RewardedVideoAdDidLoad, RewardedVideoAdWillLogImpression, RewardedVideoAdDidClick, RewardedVideoAdDidClose, rewardedVideoAdComplete;
 		public Action<string> RewardedVideoAdDidFailWithError;
 
-		public RewardedVideoAd(string placementId)
+		public RewardedVideoAd(string placementId) : base(placementId, "rewarded video")
 		{
-			this.placementId = placementId;
 		}
 
-		public void Register(GameObject gameObject) => owner = gameObject;
 		public void LoadAd() => RewardedVideoAdDidLoad?.Invoke();
 
+		// The video is watched to the end at once.
 		public void Show()
 		{
-			if (disposed)
-			{
-				Debug.LogError("Audience Network cannot show disposed rewarded video " + placementId);
-				return;
-			}
-			Debug.Log("Audience Network showed rewarded video " + placementId);
-			rewardedVideoAdComplete?.Invoke();
-			Player.CloseLater(owner, () => RewardedVideoAdDidClose?.Invoke());
+			if (Show(() => RewardedVideoAdDidClose?.Invoke()))
+				rewardedVideoAdComplete?.Invoke();
 		}
-
-		public void Dispose() => disposed = true;
 	}
 }
 
