@@ -101,7 +101,7 @@ public drabeRel mdrabeRel;
 		TimeManager.isTimerPaused = true;
 		// Unity's bool conversion is false for a missing or destroyed object, so no ad is
 		// requested without a live manager.
-		if ((bool)GAME_ENGINE.Ads)
+		if (GAME_ENGINE.Ads)
 			GAME_ENGINE.Ads.showAdsFacebook();
 	}
 
@@ -122,7 +122,7 @@ public drabeRel mdrabeRel;
 		timesUp.SetActive (true);
 		TimeManager.isTimerPaused = true;
 		Time.timeScale=0;
-		if ((bool)GAME_ENGINE.Ads)
+		if (GAME_ENGINE.Ads)
 			GAME_ENGINE.Ads.showAdsFacebook();
 	}
 
@@ -131,7 +131,7 @@ public drabeRel mdrabeRel;
 		levelFailedMenu.SetActive (true);
 		TimeManager.isTimerPaused = true;
 		Time.timeScale=0;
-		if ((bool)GAME_ENGINE.Ads)
+		if (GAME_ENGINE.Ads)
 			GAME_ENGINE.Ads.showAdsUnity();
 	}
 
@@ -146,7 +146,7 @@ public drabeRel mdrabeRel;
 		unlockLevels(PlayerPositionManager.currentLevel);
 		Time.timeScale=0;
 		TimeManager.isTimerPaused = true;
-		if ((bool)GAME_ENGINE.Ads)
+		if (GAME_ENGINE.Ads)
 			GAME_ENGINE.Ads.showAdsUnity();
 	}
 
@@ -311,7 +311,7 @@ public drabeRel mdrabeRel;
 	public void backToMain()
 	{
 		Application.LoadLevel (1);
-		if ((bool)GAME_ENGINE.Ads)
+		if (GAME_ENGINE.Ads)
 			GAME_ENGINE.Ads.showAdsUnity();
 	}
 
