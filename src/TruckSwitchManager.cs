@@ -42,12 +42,12 @@ public class TruckSwitchManager : MonoBehaviour
   	}
         
     /// <summary>
-    /// levelNumber is the truck index 0 to 4 matching p1 to p5; any other value selects nothing and
+    /// truckIndex is 0 to 4, matching p1 to p5; any other value selects nothing and
     /// currentTruck keeps its inspector value.
     /// </summary>
-    public void switchManager(int levelNumber)
+    public void switchManager(int truckIndex)
     {
-        switch (levelNumber)
+        switch (truckIndex)
         {
             case 0:
                 {
