@@ -100,12 +100,12 @@ public class GAME_ENGINE : MonoBehaviour
         loadFBInterstitial();
 			LoadFBRewardedVideo();
         
-			CashChartboostAd();
+			CacheChartboostAd();
 			Chartboost.setShouldRequestInterstitialsInFirstSession(true);
 		}
 		
         
-		public void CashChartboostAd()
+		public void CacheChartboostAd()
 		{
 				Chartboost.setAutoCacheAds (true);
 				Chartboost.cacheInterstitial (CBLocation.Default);
@@ -119,7 +119,7 @@ public class GAME_ENGINE : MonoBehaviour
 				if (Chartboost.hasInterstitial (CBLocation.Default)) {
 						Chartboost.showInterstitial (CBLocation.Default);
 				} else {
-						//if not ready then cash it
+						//if not ready then cache it
 						Chartboost.cacheInterstitial (CBLocation.Default);
 				}
 		}
