@@ -19,7 +19,7 @@ public class ParkingManager : MonoBehaviour {
     public bool timeLimit;
     public bool VehcleParked;
     public GameObject rccCanvas;
-    bool canLoadinnn = true;
+    bool showCountDown = true;
 
     IEnumerator Start()
     {
@@ -61,7 +61,7 @@ public class ParkingManager : MonoBehaviour {
                 Invoke("complete", 4.0f);
                 isFinish = true;
                 ParkRenderer.material.color = Color.green;
-               if(canLoadinnn)
+               if(showCountDown)
                 {
 
                     TimerCountMen.SetActive(true);
@@ -70,14 +70,14 @@ public class ParkingManager : MonoBehaviour {
                
                 // The cast truncates toward zero. For example, 2.7 seconds left shows "2", and the
                 // clamp keeps the text from going negative.
-                int temp = (int)(endTime - Time.time);
-                if(temp < 0)
+                int secondsLeft = (int)(endTime - Time.time);
+                if(secondsLeft < 0)
                 {
-                    temp = 0;
+                    secondsLeft = 0;
                 }
 
-                CountDownText.text = temp.ToString();
-                if (temp <= 0)
+                CountDownText.text = secondsLeft.ToString();
+                if (secondsLeft <= 0)
                 {
                     GameManager.instance.levelComplete();
                     FinisheD = true;
