@@ -80,8 +80,7 @@ public class LevelLockManager : MonoBehaviour
 		// buttons needs at least as many entries as levelLocks (9). Child 0 of each button is
 		// hidden once its level is unlocked.
 		for (int i=0; i<levelLocks.Length; i++) {
-						int isActivate = levelLocks [i];
-						if (isActivate == 0)
+						if (levelLocks [i] == 0)
 								buttons [i].transform.GetComponent<Button>().interactable = false;
 						else {
 								buttons[i].transform.GetChild(0).gameObject.SetActive(false);
