@@ -16,7 +16,6 @@ public class TimeManager : MonoBehaviour
     public Text timeText;
     public static TimeManager _instance;
     public GameObject TimerPanel;
-    string str;
     float levelTime;
     void Awake()
     {
@@ -82,7 +81,6 @@ public class TimeManager : MonoBehaviour
     {
         // For example 125.4 s shows as 00:02:05; fractions are dropped.
         TimeSpan t = TimeSpan.FromSeconds(time);
-        str= string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
-        return str;
+        return string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
     }
 }
