@@ -92,7 +92,6 @@ namespace UnityEngine
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public bool CompareTag(string value) => gameObject.CompareTag(value);
 	}
 
 	public class Behaviour : Component
@@ -115,8 +114,6 @@ namespace UnityEngine
 
 		// Only a routine started by its name can be stopped by its name.
 		public void StartCoroutine(string methodName) => Engine.Run(this, (IEnumerator)Engine.Call(this, methodName), methodName);
-
-		public void StopCoroutine(IEnumerator routine) => Engine.routines.RemoveAll(r => r.body == routine);
 
 		public void StopCoroutine(string methodName) => Engine.routines.RemoveAll(r => r.owner == this && r.name == methodName);
 
